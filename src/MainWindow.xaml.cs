@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.IO;
+using System.IO.Ports;
 using Microsoft.Win32;
 using System.IO.Compression;
 using System.Reflection;
@@ -19,6 +20,127 @@ namespace SHU_BR8
     /// </summary>
     public partial class MainWindow : Window
     {
+        //Последний допустимый ввод в комбобоксы с числовыми данными
+        string tempInput = null;
+        //Образ EEP для сохранения в файл и для записи в устройство
+        byte[] EEPsave = new byte[8];
+        byte[] EEPdata = new byte[8];
+        //Данные файла: образ EEP и примечание
+        ArrayList SaveFileData = new ArrayList();
+        //Режим пользователя (ключ /user)
+        bool UserMode;
+
+        public MainWindow()
+        {
+            InitializeComponent();
+            UserMode = Environment.GetCommandLineArgs().Contains("/user");
+            //Заполняем комбобоксы с числовыми данными
+            for (int i = 0; i < 256; i++)
+            {
+                AdressCombo.Items.Add(i.ToString());
+                V1Combo.Items.Add(i.ToString());
+                V2Combo.Items.Add(i.ToString());
+                V3Combo.Items.Add(i.ToString());
+            }
+            PortCombo.ItemsSource = SerialPort.GetPortNames();
+            EEPtoItems(MainTab, EEPsave);
+        }
+
+        //Адрес параметра в EEP
+        private int GetEEPAdress(UIElement element)
+        {
+            return Prop.GetEEP(element);
+        }
+
+        private void WriteStatusText(string text)
+        {
+            StatusText.Text = text;
+        }
+
+        //Загрузка данных из EEP в CheckBox, RadioButton и комбобоксы
+        private void EEPtoItems(DependencyObject parent, byte[] EEP)
+        {
+            foreach (object child in LogicalTreeHelper.GetChildren(parent))
+            {
+                UIElement element = child as UIElement;
+                if (element != null && Prop.GetTag(element) != null)
+                {
+                    if (element is CheckBox)
+                    {
+                        EEPtoCheckBox((CheckBox)element, EEP);
+                    }
+                    else if (element is RadioButton)
+                    {
+                        EEPtoRadioButton((RadioButton)element, EEP);
+                    }
+                    else if (element is ComboBox)
+                    {
+                        ((ComboBox)element).SelectedIndex = (EEP[GetEEPAdress(element)] >> Prop.GetStartBit(element)) & ((1 << Prop.GetBitCount(element)) - 1);
+                    }
+                }
+                if (child is DependencyObject)
+                {
+                    EEPtoItems((DependencyObject)child, EEP);
+                }
+            }
+        }
+
+        //Запись состояния элементов в EEPsave (save) или в EEPdata, а при write - EEPdata в устройство
+        private void CheckChanged(bool write, DependencyObject parent, bool save)
+        {
+            byte[] EEP = save ? EEPsave : EEPdata;
+            foreach (object child in LogicalTreeHelper.GetChildren(parent))
+            {
+                UIElement element = child as UIElement;
+                if (element != null && Prop.GetTag(element) != null)
+                {
+                    int adress = GetEEPAdress(element);
+                    if (element is CheckBox)
+                    {
+                        EEP[adress] = CheckBox_Checked((CheckBox)element, save, adress);
+                    }
+                    else if (element is RadioButton)
+                    {
+                        EEP[adress] = RadioButton_Checked((RadioButton)element, save, adress);
+                    }
+                    else if (element is ComboBox)
+                    {
+                        EEP[adress] = ModifyEEPByte(EEP[adress], Prop.GetStartBit(element), Prop.GetBitCount(element), (byte)((ComboBox)element).SelectedIndex);
+                    }
+                }
+                if (child is DependencyObject)
+                {
+                    CheckChanged(false, (DependencyObject)child, save);
+                }
+            }
+            if (write)
+            {
+                //Порт по умолчанию: 9600 бод, 8N1
+                using (SerialPort port = new SerialPort(PortCombo.Text))
+                {
+                    port.Open();
+                    port.Write(EEPdata, 0, EEPdata.Length);
+                }
+            }
+        }
+
+        //Запись в устройство
+        private void WriteButton_Click(object sender, RoutedEventArgs e)
+        {
+            ToWebSite.Focus();
+            this.Cursor = Cursors.Wait;
+            try
+            {
+                CheckChanged(true, MainTab, false);
+                WriteStatusText("Данные записаны в устройство: " + PortCombo.Text);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+            }
+            this.Cursor = Cursors.Arrow;
+        }
+
         //Допускает при чтении файла только типы, из которых состоит файл данных
         private sealed class SaveFileBinder : System.Runtime.Serialization.SerializationBinder
         {
@@ -57,9 +179,9 @@ namespace SHU_BR8
             {
                 if (regex.IsMatch(str) == true)
                 {
-                    // The typed number may not exceed the item count, e.g. with 256 items "256" is
-                    // accepted and "300" beeps and reverts.
-                    if (int.Parse(str) <= ((ComboBox)sender).Items.Count)
+                    // The typed number must be below the item count, e.g. with 256 items "255" is
+                    // accepted and "256" beeps and reverts.
+                    if (int.Parse(str) < ((ComboBox)sender).Items.Count)
                     {
                         ((ComboBox)sender).SelectedValue = ((ComboBox)sender).Text;
                     }
