@@ -309,8 +309,8 @@ namespace SHU_BR8
                 add += (byte)Math.Pow(2, i);
             };
             numb = (numb & add);
-            // The box is checked only when the masked field equals exactly 1.
-            if (numb == 1) { b = true; } else { b = false; };
+            // The box is checked only when every bit of the field is set, as CheckBox_Checked writes it.
+            if (numb == add) { b = true; } else { b = false; };
             checkbox.IsChecked = b;
         }
 
@@ -324,8 +324,8 @@ namespace SHU_BR8
                 add += (byte)Math.Pow(2, i);
             };
             numb = (numb & add);
-            // Checked only when the masked field equals exactly 1.
-            if (numb == 1) { checkbox.IsChecked = true; } else { checkbox.IsChecked = false; };
+            // Checked only when every bit of the field is set, as RadioButton_Checked writes it.
+            if (numb == add) { checkbox.IsChecked = true; } else { checkbox.IsChecked = false; };
         }
 
 
@@ -356,33 +356,43 @@ namespace SHU_BR8
 
             if (openFileDialog.ShowDialog() == true)
             {
-                //Считывание данных из файла
-                using (FileStream fileStream = System.IO.File.OpenRead(openFileDialog.FileName))
-                using (GZipStream deflateStream = new GZipStream(fileStream, CompressionMode.Decompress))
+                try
                 {
-                    //Десериализация ArrayList из двоичного файла
-                    BinaryFormatter formatter = new BinaryFormatter();
-                    // The binder must be set before Deserialize so disallowed types are refused
-                    // while the stream is read.
-                    formatter.Binder = new SaveFileBinder();
+                    //Считывание данных из файла
+                    using (FileStream fileStream = System.IO.File.OpenRead(openFileDialog.FileName))
+                    using (GZipStream deflateStream = new GZipStream(fileStream, CompressionMode.Decompress))
+                    {
+                        //Десериализация ArrayList из двоичного файла
+                        BinaryFormatter formatter = new BinaryFormatter();
+                        // The binder must be set before Deserialize so disallowed types are refused
+                        // while the stream is read.
+                        formatter.Binder = new SaveFileBinder();
 
-                    //объект, в который будем загружать данные
+                        //объект, в который будем загружать данные
 
-                    SaveFileData = (ArrayList)formatter.Deserialize(deflateStream);
-                    // Index 0 is the EEP array and index 1 the note. This must match the order
-                    // SaveButton_Click adds them.
-                    EEPsave = (byte[])SaveFileData[0];
-                    InfoTextBox.Text = (string)SaveFileData[1];
+                        SaveFileData = (ArrayList)formatter.Deserialize(deflateStream);
+                        // Index 0 is the EEP array and index 1 the note. This must match the order
+                        // SaveButton_Click adds them.
+                        EEPsave = (byte[])SaveFileData[0];
+                        InfoTextBox.Text = (string)SaveFileData[1];
+                    }
+
+
+                    EEPtoItems(MainTab, EEPsave);
+
+                    WriteStatusText("Данные прочитаны из файла: " + openFileDialog.FileName);
+                    FileNameLabel.Content = openFileDialog.FileName;
                 }
-                // SaveFileData is shared with saving. It is emptied here so the next save again
-                // puts EEPsave at index 0.
-                SaveFileData.Clear();
-
-
-                EEPtoItems(MainTab, EEPsave);
-
-                WriteStatusText("Данные прочитаны из файла: " + openFileDialog.FileName);
-                FileNameLabel.Content = openFileDialog.FileName;
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+                }
+                finally
+                {
+                    // SaveFileData is shared with saving. It is emptied here, also after a failed
+                    // read, so the next save again puts EEPsave at index 0.
+                    SaveFileData.Clear();
+                }
             }
             this.Cursor = Cursors.Arrow;
             if (InfoTextBox.Text != "")
@@ -406,29 +416,35 @@ namespace SHU_BR8
             saveFileDialog.Title = "Сохранить";
             if (saveFileDialog.ShowDialog() == true)
             {
-                CheckChanged(false, MainTab, true);
-                // EEPsave is added after CheckChanged runs, then the note, giving the index order
-                // that loading expects.
-                SaveFileData.Add(EEPsave);
-                SaveFileData.Add(InfoTextBox.Text);
-
-                using (FileStream fileStream = System.IO.File.Create(saveFileDialog.FileName))
-                using (GZipStream deflateStream = new GZipStream(fileStream, CompressionMode.Compress)) //запись в сжатый файл
+                try
                 {
-                    //Cериализовать массивы
-                    BinaryFormatter formatter = new BinaryFormatter();
-                    //Сериализация ArrayList в файл
-                    formatter.Serialize(deflateStream, SaveFileData);
+                    CheckChanged(false, MainTab, true);
+                    // EEPsave is added after CheckChanged runs, then the note, giving the index order
+                    // that loading expects.
+                    SaveFileData.Add(EEPsave);
+                    SaveFileData.Add(InfoTextBox.Text);
+
+                    using (FileStream fileStream = System.IO.File.Create(saveFileDialog.FileName))
+                    using (GZipStream deflateStream = new GZipStream(fileStream, CompressionMode.Compress)) //запись в сжатый файл
+                    {
+                        //Cериализовать массивы
+                        BinaryFormatter formatter = new BinaryFormatter();
+                        //Сериализация ArrayList в файл
+                        formatter.Serialize(deflateStream, SaveFileData);
+                    }
+
+                    WriteStatusText("Данные сохранены в файл: " + saveFileDialog.FileName);
                 }
-                // Emptying the list keeps later saves from stacking old entries ahead of the new
-                // ones.
-                SaveFileData.Clear();
-
-                WriteStatusText("Данные сохранены в файл: " + saveFileDialog.FileName);
-
-
-
-
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Hand);
+                }
+                finally
+                {
+                    // Emptying the list, also after a failed write, keeps later saves from stacking
+                    // old entries ahead of the new ones.
+                    SaveFileData.Clear();
+                }
             }
             // This runs even when the dialog is cancelled, so the code box always shows the
             // current EEPsave outside user mode.
@@ -547,8 +563,14 @@ namespace SHU_BR8
 
             ms.Position = 0;
             GZipStream zip = new GZipStream(ms, CompressionMode.Decompress);
-            // A single Read is used to fill the buffer.
-            zip.Read(buffer, 0, buffer.Length);
+            // Read may return fewer bytes than asked, so it is repeated until the buffer is full or
+            // the data ends.
+            int read = 0;
+            int count;
+            while (read < buffer.Length && (count = zip.Read(buffer, read, buffer.Length - read)) > 0)
+            {
+                read += count;
+            }
 
             return buffer;
         }
