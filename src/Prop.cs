@@ -15,7 +15,7 @@ namespace SHU_BR8
     {
         //__EEP_Key
         public static readonly DependencyProperty EEPProperty =
-            DependencyProperty.RegisterAttached("EPP", typeof(int), typeof(Prop), new PropertyMetadata());
+            DependencyProperty.RegisterAttached("EEP", typeof(int), typeof(Prop), new PropertyMetadata());
 
         public static void SetEEP(UIElement element, int value)
         {
@@ -34,7 +34,7 @@ namespace SHU_BR8
         //___Bit_
 
         public static readonly DependencyProperty StartBitProperty =
-            DependencyProperty.RegisterAttached("Bit", typeof(byte), typeof(Prop), new PropertyMetadata());
+            DependencyProperty.RegisterAttached("StartBit", typeof(byte), typeof(Prop), new PropertyMetadata());
 
         /// <summary>
         /// The property is typed byte, so code that sets it through SetValue must pass a byte; a
@@ -84,7 +84,7 @@ namespace SHU_BR8
 
         #region _DATA_
         public static readonly DependencyProperty SecondEEPProperty =
-            DependencyProperty.RegisterAttached("SecondEPP", typeof(int), typeof(Prop), new PropertyMetadata());
+            DependencyProperty.RegisterAttached("SecondEEP", typeof(int), typeof(Prop), new PropertyMetadata());
 
         /// <summary>
         /// When unset, the second and third addresses read 0, the same as an explicit address 0.
@@ -99,7 +99,7 @@ namespace SHU_BR8
         }
 
         public static readonly DependencyProperty ThirdEEPProperty =
-            DependencyProperty.RegisterAttached("ThirdEPP", typeof(int), typeof(Prop), new PropertyMetadata());
+            DependencyProperty.RegisterAttached("ThirdEEP", typeof(int), typeof(Prop), new PropertyMetadata());
 
         public static void SetThirdEEP(UIElement element, int value)
         {
