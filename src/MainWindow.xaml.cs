@@ -246,45 +246,45 @@ namespace SHU_BR8
 
         }
 
-        private byte RadioButton_Checked(RadioButton checkbox, bool save, int adress)
+        private byte RadioButton_Checked(RadioButton radioButton, bool save, int adress)
         {
 
             if (save == true)
             {
-                if (checkbox.IsChecked.Value == true)
+                if (radioButton.IsChecked.Value == true)
                 {
-                    return ModifyEEPByte(EEPsave[adress], Prop.GetStartBit(checkbox), Prop.GetBitCount(checkbox), (byte)(Math.Pow(2, Prop.GetBitCount(checkbox)) - 1));
+                    return ModifyEEPByte(EEPsave[adress], Prop.GetStartBit(radioButton), Prop.GetBitCount(radioButton), (byte)(Math.Pow(2, Prop.GetBitCount(radioButton)) - 1));
                 }
                 else
                 {
-                    return ModifyEEPByte(EEPsave[adress], Prop.GetStartBit(checkbox), Prop.GetBitCount(checkbox), 0);
+                    return ModifyEEPByte(EEPsave[adress], Prop.GetStartBit(radioButton), Prop.GetBitCount(radioButton), 0);
                 }
             }
             else
             {
-                if (checkbox.IsChecked.Value == true)
+                if (radioButton.IsChecked.Value == true)
                 {
-                    return ModifyEEPByte(EEPdata[adress], Prop.GetStartBit(checkbox), Prop.GetBitCount(checkbox), (byte)(Math.Pow(2, Prop.GetBitCount(checkbox)) - 1));
+                    return ModifyEEPByte(EEPdata[adress], Prop.GetStartBit(radioButton), Prop.GetBitCount(radioButton), (byte)(Math.Pow(2, Prop.GetBitCount(radioButton)) - 1));
                 }
                 else
                 {
-                    return ModifyEEPByte(EEPdata[adress],Prop.GetStartBit(checkbox), Prop.GetBitCount(checkbox), 0);
+                    return ModifyEEPByte(EEPdata[adress],Prop.GetStartBit(radioButton), Prop.GetBitCount(radioButton), 0);
                 }
             }
         }
 
             //модифицирует параметр EEP
-        private byte ModifyEEPByte(byte EEP, byte b, byte countbits, byte val)
+        private byte ModifyEEPByte(byte EEP, byte startBit, byte countbits, byte val)
         {
             //попритву двигаем в право EEP  и откидываем лишнее, беря только то, что нам надо
-            byte shiftByteOnRight = (byte)(EEP >> (countbits + b));
+            byte shiftByteOnRight = (byte)(EEP >> (countbits + startBit));
 
             // Keeps bits below the field, replaces the field with val and keeps bits above it.
-            // Example: EEP=0xB6, b=2, countbits=3, val=2 gives high 5<<5=160, field 2<<2=8 and low
+            // Example: EEP=0xB6, startBit=2, countbits=3, val=2 gives high 5<<5=160, field 2<<2=8 and low
             // 0xB6&3=2, so 170 (0xAA).
             byte add = 0;
             //формируем битовую маску
-            for (int i = 0; i < b; i++)
+            for (int i = 0; i < startBit; i++)
             {
                 add += (byte)Math.Pow(2, i);
             }
@@ -293,7 +293,7 @@ namespace SHU_BR8
             add = (byte)(EEP & add);
 
             //формируем байт
-            EEP = (byte)((val << (b)) + (shiftByteOnRight << (countbits + b)) + add);
+            EEP = (byte)((val << (startBit)) + (shiftByteOnRight << (countbits + startBit)) + add);
             return EEP;
         }
 
@@ -314,18 +314,18 @@ namespace SHU_BR8
             checkbox.IsChecked = b;
         }
 
-        private void EEPtoRadioButton(RadioButton checkbox, byte[] EEP)
+        private void EEPtoRadioButton(RadioButton radioButton, byte[] EEP)
         {
-            //Записываем признаг в CheckBox
-            int numb = (EEP[GetEEPAdress(checkbox)] >> Prop.GetStartBit(checkbox));
+            //Записываем признаг в RadioButton
+            int numb = (EEP[GetEEPAdress(radioButton)] >> Prop.GetStartBit(radioButton));
             byte add = 0;
-            for (int i = 0; i < Prop.GetBitCount(checkbox); i++)
+            for (int i = 0; i < Prop.GetBitCount(radioButton); i++)
             {
                 add += (byte)Math.Pow(2, i);
             };
             numb = (numb & add);
             // Checked only when every bit of the field is set, as RadioButton_Checked writes it.
-            if (numb == add) { checkbox.IsChecked = true; } else { checkbox.IsChecked = false; };
+            if (numb == add) { radioButton.IsChecked = true; } else { radioButton.IsChecked = false; };
         }
 
 
@@ -517,10 +517,10 @@ namespace SHU_BR8
             return Convert.ToBase64String(Compress(ba));
         }
 
-        public static byte[] StringToByteArray(string hex)
+        public static byte[] StringToByteArray(string code)
         {
 
-            return Decompress(Convert.FromBase64String(hex));
+            return Decompress(Convert.FromBase64String(code));
         }
 
 
