@@ -300,7 +300,6 @@ namespace SHU_BR8
         //Загрузка состояния checkbox из EEP
         private void EEPtoCheckBox(CheckBox checkbox, byte[] EEP)
         {
-            bool b = new bool();
             //Записываем признаг в CheckBox
             int numb = (EEP[GetEEPAdress(checkbox)] >> Prop.GetStartBit(checkbox));
             byte add = 0;
@@ -310,8 +309,7 @@ namespace SHU_BR8
             };
             numb = (numb & add);
             // The box is checked only when every bit of the field is set, as CheckBox_Checked writes it.
-            if (numb == add) { b = true; } else { b = false; };
-            checkbox.IsChecked = b;
+            checkbox.IsChecked = numb == add;
         }
 
         private void EEPtoRadioButton(RadioButton radioButton, byte[] EEP)
@@ -541,8 +539,6 @@ namespace SHU_BR8
 
 
 
-            MemoryStream outStream = new MemoryStream();
-
             byte[] compressed = new byte[ms.Length];
             ms.Read(compressed, 0, compressed.Length);
 
@@ -606,12 +602,12 @@ namespace SHU_BR8
                 WriteStatusText("Данные прочитаны из текстового кода прошивки!");
                 FileNameLabel.Content = "";
             }
-            catch (FormatException ex)
-            { string text = ex.Message.ToString(); good = false; }
-            catch (ArgumentException ex)
-            { string text = ex.Message.ToString(); good = false; }
-            catch (Exception ex)
-            { string text = ex.Message.ToString(); good = false; }
+            catch (FormatException)
+            { good = false; }
+            catch (ArgumentException)
+            { good = false; }
+            catch (Exception)
+            { good = false; }
 
             // Every exception is turned into false, and the button handler then shows the error
             // box.
